@@ -1,0 +1,48 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+public class FirePlaceTriggers : MonoBehaviour
+{
+	public CustomEvents TriggerEnterEvent; //call when it is trigger
+	
+	public CustomEvents TriggerExitEvent; //call when trigger exits
+
+	public List<string> tagsToDetect = new List<string> ();
+
+	/// <summary>
+	/// Any listed tag fails the level at once.
+	/// </summary>
+	void OnTriggerEnter(Collider col)
+	{
+		if (tagsToDetect.Contains (col.tag)) 
+		{
+			 if(gameObject.name!="_Trigger")
+			{
+				 UIController.UC.ReSpawn.SetActive(false);
+			}
+
+			Debug.Log ("Fire functionality");
+			// This retags the vehicle's root object, not the collider that entered.
+			col.gameObject.transform.root.gameObject.tag="Untagged";
+
+			// The timer stops before the fail screen is raised.
+			GameManager.GM.timer(false);
+			
+			GameManager.GM.callLevelFail("You Are In a Fire");
+			
+			UIController.UC.InGame.SetActive(true);
+			
+			TriggerEnterEvent.Invoke ();
+
+		}	
+	}
+
+	void OnTriggerExit(Collider col)
+	{
+		if (tagsToDetect.Contains (col.tag)) 
+		{
+			TriggerExitEvent.Invoke ();
+		}	
+	}	
+
+}
