@@ -8,7 +8,7 @@ public class AnimDelay : MonoBehaviour
 
     void Start()
     {
-
+        StartCoroutine(StartAnim());
     }
 
     void Update()
@@ -17,7 +17,7 @@ public class AnimDelay : MonoBehaviour
     }
 
     /// <summary>
-    /// Nothing here starts this coroutine; a caller must use StartCoroutine to apply the delay.
+    /// Started from Start, so the tween plays after delay seconds.
     /// </summary>
     public IEnumerator StartAnim()
     {

@@ -116,6 +116,7 @@ public class GameManager : MonoBehaviour
 			
 			StartCoroutine (waitActivate ());
 		}
+		StartCoroutine (LevelStart ());
 	}
 	IEnumerator waitActivate()
 	{
@@ -134,9 +135,8 @@ public class GameManager : MonoBehaviour
 			Level_Complete = false;
 		}
 		if (Level_Failed) {
-			// An empty cause is not null, so the fail text is set empty rather than to
-			// LevelFailed_Cause.
-			StartCoroutine (LevelFail (string.Empty));
+			// A null cause shows LevelFailed_Cause.
+			StartCoroutine (LevelFail (null));
 			Level_Failed = false;
 
 		}

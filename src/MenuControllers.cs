@@ -252,6 +252,7 @@ public class MenuControllers : MonoBehaviour
 
     public void Rate_Pop_Checker()
     {
+        SC_Manager.SC_Instance.RateUsPanelEvent();
     }
 
     public void ExitFromMain()

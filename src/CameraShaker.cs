@@ -1,0 +1,26 @@
+using UnityEngine;
+using System.Collections;
+
+/// <summary>
+/// Shakes this object around where it stands with Noise, then puts it back. ShakeCamera starts
+/// ShakeWait by name.
+/// </summary>
+public class CameraShaker : MonoBehaviour
+{
+	public float ShakeTime = 0.5f;
+	public float Amount = 0.3f;
+	public float Speed = 20f;
+
+	IEnumerator ShakeWait()
+	{
+		Vector3 startPosition = transform.position;
+		Noise x = new Noise (Speed);
+		Noise y = new Noise (Speed);
+		Noise z = new Noise (Speed);
+		for (float t = 0; t < ShakeTime; t += Time.deltaTime) {
+			transform.position = startPosition + new Vector3 (x.Update (), y.Update (), z.Update ()) * Amount;
+			yield return null;
+		}
+		transform.position = startPosition;
+	}
+}
