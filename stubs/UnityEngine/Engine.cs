@@ -24,7 +24,7 @@ namespace UnityEngine
         /// <summary>Destroys everything and starts afresh, with PlayerPrefs kept in prefsFile.</summary>
         public static void Reset(string prefsFile)
         {
-            foreach (GameObject go in Engine.objects) go.destroyed = true;
+            foreach (Object o in Engine.objects.SelectMany(go => go.components).Concat<Object>(Engine.objects)) o.destroyed = true;
             Engine.objects.Clear(); Engine.routines.Clear(); Engine.invokes.Clear(); Engine.destroys.Clear();
             Engine.scenes.Clear(); Engine.pending = -1; Engine.active = new Scene { name = "", buildIndex = -1 };
             Engine.time = Engine.realtime = 0; Engine.frame = 0;
