@@ -46,8 +46,8 @@ public static class Program
     /// <summary>Calls a public method on the first active component that has it, as a UI button's OnClick does.</summary>
     static void Click(string method, object[] args)
     {
-        foreach (GameObject go in Host.Objects.Where(o => o.activeInHierarchy))
-            foreach (MonoBehaviour c in go.transform.GetComponentsInChildren<MonoBehaviour>().Where(c => c.gameObject == go && c.enabled))
+        foreach (GameObject root in Host.Objects.Where(o => o.transform.parent == null))
+            foreach (MonoBehaviour c in root.transform.GetComponentsInChildren<MonoBehaviour>().Where(c => c.enabled))
             {
                 MethodInfo m = c.GetType().GetMethods().FirstOrDefault(x => x.Name == method && x.GetParameters().Length == args.Length);
                 if (m == null) continue;

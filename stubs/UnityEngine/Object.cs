@@ -30,24 +30,21 @@ namespace UnityEngine
         public static void Destroy(Object obj) { Destroy(obj, 0f); }
         public static void Destroy(Object obj, float t) { Engine.destroys.Add(new KeyValuePair<Object, double>(obj, Engine.time + t)); }
 
-        public static T Instantiate<T>(T original) where T : Object
+        public static GameObject Instantiate(GameObject original)
         {
-            GameObject source = original as GameObject ?? ((Component)(Object)original).gameObject;
-            var map = new Dictionary<object, object>();
             Engine.building++;
-            GameObject copy = Engine.Copy(source, null, map);
+            GameObject copy = Engine.Copy(original, null, new Dictionary<object, object>());
             Engine.building--;
-            copy.name = source.name + "(Clone)";
+            copy.name = original.name + "(Clone)";
             if (Engine.building == 0) Engine.Wake(copy);
-            return (T)map[original];
+            return copy;
         }
 
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
+        public static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation)
         {
-            T copy = Instantiate(original);
-            Transform t = copy is GameObject ? ((GameObject)(Object)copy).transform : ((Component)(Object)copy).transform;
-            t.position = position;
-            t.rotation = rotation;
+            GameObject copy = Instantiate(original);
+            copy.transform.position = position;
+            copy.transform.rotation = rotation;
             return copy;
         }
 
