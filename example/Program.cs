@@ -51,7 +51,8 @@ public static class Program
             {
                 MethodInfo m = c.GetType().GetMethods().FirstOrDefault(x => x.Name == method && x.GetParameters().Length == args.Length);
                 if (m == null) continue;
-                m.Invoke(c, args.Select((a, i) => Convert.ChangeType(a, m.GetParameters()[i].ParameterType)).ToArray());
+                try { m.Invoke(c, args.Select((a, i) => Convert.ChangeType(a, m.GetParameters()[i].ParameterType)).ToArray()); }
+                catch (TargetInvocationException e) { Debug.Log("Exception in " + c.GetType().FullName + "." + method + ": " + e.InnerException); }
                 return;
             }
         Console.WriteLine("no active component has " + method);

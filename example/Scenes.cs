@@ -147,6 +147,7 @@ public static class Scenes
         TriggerSystem finishTrigger = finish.AddComponent<TriggerSystem>();
         finishTrigger.tagsToDetect.Add("Player");
         finishTrigger.TriggerEnterEvent.AddListener(gm.FinishLine);
+        finishTrigger.TriggerEnterEvent.AddListener(() => gm.timer(false));
         finishTrigger.TriggerEnterEvent.AddListener(() => gm.callLevelComplete(0));
         finish.AddComponent<FinishLineTrigger>().tagsToDetect.Add("Opponent");
     }

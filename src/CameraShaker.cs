@@ -3,17 +3,19 @@ using System.Collections;
 
 /// <summary>
 /// Shakes this object around where it stands with Noise, then puts it back. ShakeCamera starts
-/// ShakeWait by name.
+/// ShakeWait by name; a shake started during another keeps the place from before the first.
 /// </summary>
 public class CameraShaker : MonoBehaviour
 {
 	public float ShakeTime = 0.5f;
 	public float Amount = 0.3f;
 	public float Speed = 20f;
+	int shakes;
+	Vector3 startPosition;
 
 	IEnumerator ShakeWait()
 	{
-		Vector3 startPosition = transform.position;
+		if (shakes++ == 0) startPosition = transform.position;
 		Noise x = new Noise (Speed);
 		Noise y = new Noise (Speed);
 		Noise z = new Noise (Speed);
@@ -21,6 +23,6 @@ public class CameraShaker : MonoBehaviour
 			transform.position = startPosition + new Vector3 (x.Update (), y.Update (), z.Update ()) * Amount;
 			yield return null;
 		}
-		transform.position = startPosition;
+		if (--shakes == 0) transform.position = startPosition;
 	}
 }

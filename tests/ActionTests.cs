@@ -29,6 +29,7 @@ public class ActionTests : Play
                 manager.VechiclesPositions[i].position = new Vector3(4 * i, 0, 0);
             }
         });
+        GameManager.GM.timer(true);
         GameObject first = Find("AICar0");
         Assert.True(Active("Track") && Active("AICar1"));
         Assert.Equal(4, Find("AICar1").transform.position.x);
@@ -53,8 +54,9 @@ public class ActionTests : Play
         Assert.True(first.GetComponent<Rigidbody>().velocity.z < 10);
 
         Host.Contact(Find("FinishLine"), "OnTriggerEnter", Find("PlayerCar"));
+        string atLine = Find<Text>("Txt_Timer").text;
         Run(2.05f);
-        Assert.EndsWith("Your Position is : 2", Find<Text>("Txt_Level_Timer").text);
+        Assert.Equal(atLine + " s\nYour Position is : 2", Find<Text>("Txt_Level_Timer").text);
     }
 
     [Fact]
@@ -126,6 +128,7 @@ public class ActionTests : Play
         Assert.InRange(shot.transform.position.z, 2, 3);
         Host.Frame();
         Assert.True(Active("Launch(Clone)"));
+        Assert.Equal(new Vector3(0, 1, 2).ToString(), Find("Launch(Clone)").transform.position.ToString());
 
         Host.Contact(Find("Target"), "OnCollisionEnter", shot);
         Host.Contact(shot, "OnCollisionEnter", Find("Target"));
@@ -170,6 +173,8 @@ public class ActionTests : Play
         Find<ShakeCamera>("Camera").Shake();
         Host.Frame();
         Assert.NotEqual(new Vector3(0, 5, -10).ToString(), Find("Camera").transform.position.ToString());
+        Run(0.2f);
+        Find<ShakeCamera>("Camera").Shake();
         Run(1);
         Assert.Equal(new Vector3(0, 5, -10).ToString(), Find("Camera").transform.position.ToString());
     }

@@ -224,6 +224,8 @@ public class LevelTests : Play
         Run(1.05f);
         Assert.True(Active("Btn_Pause"));
         Assert.False(Active("Level_Pause"));
+        GameManager.UC._Btn_Pause();
+        Assert.Equal(1, Find("Panel_Anim").transform.localScale.x);
 
         GameManager before = GameManager.GM;
         GameManager.UC.Btn_Restart();

@@ -1,5 +1,6 @@
 // Stand-in for the EasyTween UI animation package: each OpenCloseObjectAnimation flips the object
-// between open (scale 1) and closed (scale 0), animating its scale over duration seconds.
+// between open (scale 1) and closed (scale 0), animating its scale over duration seconds. When its
+// object is hidden, it goes back to the state and scale that it began with.
 using System.Collections;
 using UnityEngine;
 
@@ -7,6 +8,20 @@ public class EasyTween : MonoBehaviour
 {
     public bool open;
     public float duration = 0.5f;
+    bool startOpen;
+    Vector3 startScale;
+
+    void Awake()
+    {
+        startOpen = open;
+        startScale = transform.localScale;
+    }
+
+    void OnDisable()
+    {
+        open = startOpen;
+        transform.localScale = startScale;
+    }
 
     public void OpenCloseObjectAnimation()
     {

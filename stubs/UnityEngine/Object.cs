@@ -42,9 +42,12 @@ namespace UnityEngine
 
         public static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation)
         {
+            Engine.building++;
             GameObject copy = Instantiate(original);
+            Engine.building--;
             copy.transform.position = position;
             copy.transform.rotation = rotation;
+            if (Engine.building == 0) Engine.Wake(copy);
             return copy;
         }
 
