@@ -32,19 +32,13 @@ namespace UnityEngine
 
         public static GameObject Instantiate(GameObject original)
         {
-            Engine.building++;
-            GameObject copy = Engine.Copy(original, null, new Dictionary<object, object>());
-            Engine.building--;
-            copy.name = original.name + "(Clone)";
-            if (Engine.building == 0) Engine.Wake(copy);
-            return copy;
+            return Instantiate(original, original.transform.position, original.transform.rotation);
         }
 
         public static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation)
         {
-            Engine.building++;
-            GameObject copy = Instantiate(original);
-            Engine.building--;
+            GameObject copy = Engine.Copy(original, null, new Dictionary<object, object>());
+            copy.name = original.name + "(Clone)";
             copy.transform.position = position;
             copy.transform.rotation = rotation;
             if (Engine.building == 0) Engine.Wake(copy);
