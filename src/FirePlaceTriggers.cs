@@ -22,8 +22,10 @@ public class FirePlaceTriggers : MonoBehaviour
 			}
 
 			Debug.Log ("Fire functionality");
-			// This retags the vehicle's root object, not the collider that entered.
+			// This retags the vehicle's root object and its colliders, so no part of it enters again.
 			col.gameObject.transform.root.gameObject.tag="Untagged";
+			foreach (Collider c in col.transform.root.GetComponentsInChildren<Collider> ())
+				c.gameObject.tag="Untagged";
 
 			// The timer stops before the fail screen is raised.
 			GameManager.GM.timer(false);

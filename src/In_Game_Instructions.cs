@@ -23,6 +23,7 @@ public class In_Game_Instructions : MonoBehaviour
     private void OnEnable()
     {
         Current_Text.text = string.Empty;
+        CurrentIndex = 0;
         for (int i = 0; i < ObjectToActivate.Length; i++)
         {
             // Hides the objects first so they stay off until the last entry has been read.

@@ -22,9 +22,9 @@ public class Instructions : MonoBehaviour
 
     private void OnEnable()
     {
-        // Story is read on enable, but CurrentIndex is never reset, so a second enable resumes
-        // where it stopped.
+        // Story is read on enable and typed from its first entry.
         Story = UC.GM.Story;
+        CurrentIndex = 0;
         for (int i = 0; i < ObjectToActivate.Length; i++)
         {
             if (ObjectToActivate[i] != null)

@@ -13,8 +13,8 @@ public class WaterCollision : MonoBehaviour
 	
 	}
 	void OnParticleCollision(GameObject other){
-		// The hit object must have FireCollision. Otherwise GetComponent returns null and this
-		// throws.
-		other.GetComponent<FireCollision> ().Damage ();
+		// Only a hit object with FireCollision takes damage.
+		FireCollision fire = other.GetComponent<FireCollision> ();
+		if (fire != null) fire.Damage ();
 	}
 }

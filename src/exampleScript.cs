@@ -13,6 +13,11 @@ public class exampleScript : MonoBehaviour, IGSSInAppPurchases
 		// Subscribe to event which is invoked when user has successfully watched video.
 		ConsoliAds.onRewardedVideoAdCompletedEvent += onRewardedVideoAdCompleted;
 	}
+
+	void OnDestroy ()
+	{
+		ConsoliAds.onRewardedVideoAdCompletedEvent -= onRewardedVideoAdCompleted;
+	}
 	
 	/// <summary>
 	/// Passes this as the receiver, so PurchaseSuccessful or PurchaseFailed gets the SKU.

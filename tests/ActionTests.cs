@@ -199,6 +199,8 @@ public class ActionTests : Play
             Scenes.Add<WaterCollision>("Water");
         });
         Host.Contact(Find("Water"), "OnParticleCollision", Find("Fire"));
+        Host.Contact(Find("Water"), "OnParticleCollision", Find("SpawnPoint"));
+        Assert.False(Logged("Exception"));
         Assert.Equal(1, Find<FireCollision>("Fire").health);
         Host.Contact(Find("Water"), "OnParticleCollision", Find("Fire"));
         Host.Contact(Find("Water"), "OnParticleCollision", Find("Fire"));

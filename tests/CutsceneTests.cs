@@ -52,6 +52,9 @@ public class CutsceneTests : Play
         Host.Frame();
         Assert.Equal("Find the key", Find<Text>("Objective").text);
         Assert.True(Active("Key") && !Active("Steps"));
+        Find("Steps").SetActive(true);
+        Run(0.2f);
+        Assert.Equal("Hi", Find<Text>("Text").text);
     }
 
     [Fact]
@@ -148,5 +151,9 @@ public class CutsceneTests : Play
         Run(2.05f);
         Assert.True(Logged("faded"));
         Assert.False(Active("PlayerCar"));
+        GameManager.GM.Story = new[] { "Up" };
+        Find("Instructions").SetActive(true);
+        Run(0.1f);
+        Assert.Equal("Up", Find<Text>("Text").text);
     }
 }

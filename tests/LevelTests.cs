@@ -190,6 +190,7 @@ public class LevelTests : Play
         {
             GameObject go = Scenes.Obj(script);
             if (script == "FirePlaceTriggers") go.AddComponent<FirePlaceTriggers>().tagsToDetect.Add("Player");
+            Scenes.Add<BoxCollider>("Wheel", Find("PlayerCar")).gameObject.tag = "Player";
             if (script == "CollisionAbleObjects") go.AddComponent<CollisionAbleObjects>().tagsToDetect.Add("Player");
             if (script == "AutoType")
             {
@@ -200,7 +201,9 @@ public class LevelTests : Play
         Run(0.6f);
         GameManager.GM.timer(true);
         Host.Contact(Find(script), script == "FirePlaceTriggers" ? "OnTriggerEnter" : "OnCollisionEnter", Find("PlayerCar"));
+        if (script == "FirePlaceTriggers") Host.Contact(Find(script), "OnTriggerEnter", Find("Wheel"));
         Run(2.05f);
+        Assert.Single(Host.Log, l => l.Contains("Level Fail ad"));
         Assert.Equal(cause, Find<Text>("Txt_Level_Failed").text);
         Assert.True(Active("Level_Fail"));
         Assert.Equal(script == "AutoType" ? "Player" : "Untagged", Find("PlayerCar").tag);
