@@ -17,6 +17,9 @@ public class CutSceneStory : MonoBehaviour
 
     private void OnEnable()
     {
+        // Each enable types the story again from its first entry.
+        CurrentIndex = 0;
+        txt.text = string.Empty;
         StartCoroutine("PlayText");
     }
 
@@ -34,7 +37,6 @@ public class CutSceneStory : MonoBehaviour
             txt.text += letter;
             yield return new WaitForSeconds(0.05f);
         }
-        // CurrentIndex is never reset, so re-enabling after the end goes past the last entry.
         CurrentIndex++;
         if (CurrentIndex < Story.Length)
         {

@@ -24,6 +24,9 @@ public class CutsceneTests : Play
         Assert.False(Active("Car"));
         Run(0.2f);
         Assert.True(Active("Car") && !Active("Crowd"));
+        Find("Story").SetActive(false);
+        Find("Story").SetActive(true);
+        Assert.Equal("H", Find<Text>("Story").text);
     }
 
     [Fact]
