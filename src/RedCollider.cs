@@ -2,11 +2,11 @@ using UnityEngine;
 
 public class RedCollider : MonoBehaviour {
 
-	private BoxCollider _bxXollider;
+	private BoxCollider _bxCollider;
 	public GreenTrigger _greenTrScript;
 	// Use this for initialization
 	void Start () {
-		_bxXollider = GetComponent<BoxCollider> ();
+		_bxCollider = GetComponent<BoxCollider> ();
 
 		// GetComponentInChildren also searches this object itself.
 		_greenTrScript=GetComponentInChildren<GreenTrigger>();
@@ -18,11 +18,11 @@ public class RedCollider : MonoBehaviour {
 	void Update () {
 	}
 	public void TurnOnCollider(){
-		_bxXollider.enabled = true;
+		_bxCollider.enabled = true;
 	}
 
 	public void TurnOffCollider(){
-		_bxXollider.enabled = false;
+		_bxCollider.enabled = false;
 	}
 
 	/// <summary>
