@@ -77,7 +77,6 @@ public class Car_Position : MonoBehaviour
 			z = angle.z;
 		}
 
-		Vector3 retV = new Vector3(x,y,z);
-		return retV;
+		return new Vector3(x,y,z);
 	}
 }

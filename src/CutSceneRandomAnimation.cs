@@ -47,7 +47,7 @@ public class CutSceneRandomAnimation : MonoBehaviour
         if (Number == Previous)
         {
             // Retries until it differs from Previous; with four values this ends quickly.
-            return Number = Random_Num(Previous);
+            return Random_Num(Previous);
         }
         else
         {

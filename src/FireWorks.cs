@@ -8,7 +8,7 @@ public class FireWorks : MonoBehaviour
     {
         // The effect is spawned unparented, so it stays put if this object moves; it copies this
         // object's rotation.
-        GameObject particle = Instantiate(objToInstantiate , transform.position, Quaternion.identity) as GameObject;
+        GameObject particle = Instantiate(objToInstantiate , transform.position, Quaternion.identity);
         particle.transform.eulerAngles = this.transform.eulerAngles;
     }
 }

@@ -23,7 +23,7 @@ public class GameManager : MonoBehaviour
 	/// GM and UC are set in Awake; other scripts reach this scene's manager and UI through them.
 	/// </summary>
 	public static GameManager GM;
-	//UI Cpntroller
+	//UI Controller
 	public UIController uicontroller;
 	public static UIController UC;
 
@@ -165,9 +165,7 @@ public class GameManager : MonoBehaviour
 		fraction = fraction % 100;
 		if (fraction > 99)
 			fraction = 0;
-		string timeText =minutes.ToString("00")+ " : "  + seconds.ToString("00") + " : " + fraction.ToString("00");
-
-		return timeText;
+		return minutes.ToString("00")+ " : "  + seconds.ToString("00") + " : " + fraction.ToString("00");
 	}
 	public void timer(bool condition)
 	{
@@ -320,7 +318,7 @@ public class GameManager : MonoBehaviour
 	{
 		// Spawns at _go_Rocket1 with the car's rotation but 5 degrees less pitch, which in Unity
 		// tilts the nose up. It is then pushed with an impulse of 50 along its forward.
-		GameObject go = Instantiate (_go_missile, _go_Rocket1.transform.position,Quaternion.identity)as GameObject;
+		GameObject go = Instantiate (_go_missile, _go_Rocket1.transform.position,Quaternion.identity);
 		go.transform.eulerAngles = new Vector3 (PlayerCar.transform.eulerAngles.x - 5, PlayerCar.transform.eulerAngles.y,
 		                                        PlayerCar.transform.eulerAngles.z);
 		go.GetComponent<Rigidbody> ().AddForce (go.transform.forward * 50, ForceMode.Impulse);

@@ -43,6 +43,6 @@ public class GreenTrigger : MonoBehaviour {
 	/// </summary>
 	void OnTriggerExit(Collider other){
 		_redColliderScript.TurnOnCollider ();
-		this.transform.localScale = new Vector3(5.0f,transform.localScale.y,transform.localScale.z); ;
+		this.transform.localScale = new Vector3(5.0f,transform.localScale.y,transform.localScale.z);
 	}
 }

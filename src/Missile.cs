@@ -13,8 +13,8 @@ public class Missile : MonoBehaviour {
 
 		_rb = GetComponent<Rigidbody>();
 		// Both effects are spawned once as root objects and stay hidden until they are needed.
-		_BlastPArticle=Instantiate (_BlastPArticleToInstantiate, transform.position, Quaternion.identity) as GameObject;
-		_launchingPArticle=Instantiate (_launchingPArticleToInstantiate, transform.position, Quaternion.identity) as GameObject;
+		_BlastPArticle=Instantiate (_BlastPArticleToInstantiate, transform.position, Quaternion.identity);
+		_launchingPArticle=Instantiate (_launchingPArticleToInstantiate, transform.position, Quaternion.identity);
 		_BlastPArticle.SetActive (false);
 		_launchingPArticle.SetActive (false);
 

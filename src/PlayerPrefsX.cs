@@ -13,7 +13,7 @@ public class PlayerPrefsX : MonoBehaviour
 
     static public bool GetBool(string name)
     {
-        return PlayerPrefs.GetInt(name) == 1 ? true : false;
+        return PlayerPrefs.GetInt(name) == 1;
     }
 
     /// <summary>

@@ -39,8 +39,6 @@ public class SC_Manager : MonoBehaviour
         SC_Instance = this;
         DontDestroyOnLoad(gameObject);
 
-        PlayerPrefsX PP = new PlayerPrefsX();
-
         ShowRateUs = PlayerPrefsX.GetBool("isShowRateUs", true);
 
         LevelsUnlocked = PlayerPrefs.GetInt("LevelsUnlocked", 1);
